@@ -17,6 +17,7 @@ public static class scene
                 f.SetValue(g, f.FieldType == typeof(Text) ? o.AddComponent<Text>() : f.FieldType == typeof(Transform) ? o.GetComponent<Transform>() : o);
             }
         g.tap.active = g.rate.active = true;
+        g.player.gameObject.AddComponent<hit>().game = g;
         g.Start();
         return g;
     }
@@ -43,6 +44,12 @@ public static class scene
             {
                 if (button.active)
                     press.Invoke(g, null);
+            }
+            else if (word != "")
+            {
+                var other = new GameObject().AddComponent<Collider>();
+                other.tag = word;
+                g.player.GetComponent<hit>().OnTriggerEnter(other);
             }
             var shown = typeof(dstart).GetFields().Where(f => f.GetValue(g) is GameObject { active: true }).Select(f => f.Name);
             Console.WriteLine(string.Join(" ", new object[] { g.scorev.text, g.coinv.text, g.player.position.z }.Concat(shown)));

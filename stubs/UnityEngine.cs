@@ -7,7 +7,7 @@ namespace UnityEngine;
 public class GameObject
 {
     public bool active;
-    readonly List<Component> components = new();
+    List<Component> components = new();
     public GameObject() => AddComponent<Transform>();
     public T AddComponent<T>() where T : Component, new()
     {
@@ -41,7 +41,7 @@ public class Animation : Component
 
 public class MonoBehaviour : Component
 {
-    static readonly List<IEnumerator> routines = new();
+    static List<IEnumerator> routines = new();
     public void StartCoroutine(IEnumerator routine)
     {
         if (routine.MoveNext())
@@ -83,7 +83,7 @@ public static class Time
 
 public static class PlayerPrefs
 {
-    static readonly Dictionary<string, int> values = new();
+    static Dictionary<string, int> values = new();
     public static int GetInt(string key, int fallback) => values.GetValueOrDefault(key, fallback);
     public static void SetInt(string key, int value) => values[key] = value;
 }
@@ -91,4 +91,9 @@ public static class PlayerPrefs
 public static class Application
 {
     public static void OpenURL(string url) => System.Console.WriteLine("open " + url);
+}
+
+public class Collider : Component
+{
+    public string tag;
 }

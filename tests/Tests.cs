@@ -52,4 +52,30 @@ public class Tests
         scene.Load().ratef();
         Assert.StartsWith("open market://", output.ToString());
     }
+
+    [Fact]
+    public void CoinsCountAndACrashSavesTheRunOnce()
+    {
+        PlayerPrefs.SetInt("Ghs", 5);
+        PlayerPrefs.SetInt("tc", 40);
+        var g = scene.Load();
+        var rider = g.player.GetComponent<hit>();
+        var other = new GameObject().AddComponent<Collider>();
+        other.tag = "coin";
+        g.tapf();
+        rider.OnTriggerEnter(other);
+        scene.Frames(g, 64);
+        other.tag = "rock";
+        rider.OnTriggerEnter(other);
+        scene.Frames(g, 1);
+        rider.OnTriggerEnter(other);
+        scene.Frames(g, 1);
+        Assert.Equal(("10", "1", 10, 41, true, true), (g.scorev.text, g.coinv.text, PlayerPrefs.GetInt("Ghs", 0), PlayerPrefs.GetInt("tc", 0), g.nhs.active, g.home.active));
+        g.homef();
+        g.tapf();
+        scene.Frames(g, 64);
+        rider.OnTriggerEnter(other);
+        scene.Frames(g, 1);
+        Assert.False(g.nhs.active);
+    }
 }
