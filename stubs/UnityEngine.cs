@@ -71,8 +71,7 @@ public struct Vector3(float x, float y, float z)
 
 public struct Quaternion
 {
-    public Vector3 eulerAngles;
-    public static Quaternion Euler(float x, float y, float z) => new() { eulerAngles = new(x, y, z) };
+    public static Quaternion Euler(float x, float y, float z) => new();
 }
 
 public static class Time
