@@ -103,10 +103,10 @@ public class dstart : MonoBehaviour
         cam.transform.localRotation=Quaternion.Euler(0f,260f,0f);
         // The tap prompt reappears one second after returning home. WaitForSeconds uses scaled
         // time, so a timeScale of 0 would delay it.
-        StartCoroutine(t());
+        StartCoroutine(showtap());
     }
 
-    public virtual IEnumerator t()
+    public virtual IEnumerator showtap()
     {
         yield return new WaitForSeconds(1f);
         tap.active=true;
